@@ -109,9 +109,8 @@ namespace RoyalServer.ManagementEndpoint.Modules
                     }
                 }
 
-                // The count includes hidden arguments, so it can exceed the rows added: three
-                // arguments with one hidden give two rows but TotalRecords 3.
-                response.TotalRecords = moduleCommand.Arguments.Count;
+                // The count leaves out hidden arguments, so it matches the rows added.
+                response.TotalRecords = moduleCommand.Arguments.Count(o => o.Hidden == false);
             }
         }
     }
